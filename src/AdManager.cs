@@ -179,6 +179,7 @@ public class AdManager : MonoBehaviour
             return;
         }
 
+        rewardedcooledDown = false;
         rewardAd.Show();
         // The cooldown flag is set back after 90 seconds. The string must match the method name.
         Invoke("RewardedAdCooldown", 90f);
