@@ -138,7 +138,7 @@ public static class Scenes
         Add<GooglePlayUI>(Make("PlayGames", canvas.transform));
         GameObject menu = Make("Menu", canvas.transform);
         Transform panels = Make("Panels", menu.transform).transform;
-        Add<TitleAnim>(Label("Title", panels).gameObject, "textForLags", new[] { "Hook", "Hook and", "Hook and hack" }, "deleyBetween", new[] { 1f, 0.5f, 0.5f });
+        Add<TitleAnim>(Label("Title", panels).gameObject, "textForLags", new[] { "Ready", "Ready to", "Ready to hack" }, "deleyBetween", new[] { 1f, 0.5f, 0.5f });
         GameObject settings = Make("Settings", panels);
         Slider music = Add<Slider>(Make("Music", settings.transform), "value", 0.75f), sfx = Add<Slider>(Make("Sfx", settings.transform), "value", 0.75f);
         Toggle toggle = Add<Toggle>(Make("PostProcessing", settings.transform));

@@ -13,8 +13,8 @@ public class JobTests : Play
     [Fact]
     public void MenuTypesTheTitleShowsTheFirstTimePanelOnceAndRunsTheParticles()
     {
-        Assert.Contains("Title: Hook\n", Do("wait 1.1", "show"));
-        Assert.Contains("Title: Hook and hack\n", Do("wait 1", "show"));
+        Assert.Contains("Title: Ready\n", Do("wait 1.1", "show"));
+        Assert.Contains("Title: Ready to hack\n", Do("wait 1", "show"));
         Assert.Contains("FirstTimePanel:", Do("show"));
         Assert.DoesNotContain("FirstTimePanel:", Do("click _done", "show"));
         Assert.DoesNotContain("FirstTimePanel:", Do("click _openShop", "wait 1", "key Escape", "wait 1", "show"));
@@ -217,7 +217,8 @@ public class JobTests : Play
         Do("wait 0.1");
         Assert.Contains("Ads: banner shown", Do("click RequestBanner"));
         Assert.Contains("Ads: banner hidden", Do("click HideBanner"));
-        Assert.Contains("Ads: interstitial shown", Do(Enumerable.Repeat("click ShowFullScreenAd", 12).ToArray()));
+        Assert.DoesNotContain("Ads: interstitial shown", Do(Enumerable.Repeat("click ShowFullScreenAd", 11).ToArray()));
+        Assert.Contains("Ads: interstitial shown", Do("click ShowFullScreenAd"));
         Assert.Equal(12, PlayerPrefs.GetInt("ad_requests_interstitial"));
     }
 
