@@ -78,6 +78,7 @@ public static class Scenes
         shopPopUp = Make("ShopPopUp");
         Add<AudioSource>(shopPopUp);
         Add<ShopPopUp>(shopPopUp, "img", Picture("Img", shopPopUp.transform));
+        Label("Title", shopPopUp.transform, "New skin!");
 
         zeroOne = Make("ZeroOne");
         Add<SpriteRenderer>(zeroOne);

@@ -332,8 +332,8 @@ namespace UnityEngine
                     Vector3 a = boxes[i].transform.position, b = boxes[j].transform.position;
                     Vector2 sa = boxes[i].size, sb = boxes[j].size;
                     if (Math.Abs(a.x - b.x) * 2 >= sa.x + sb.x || Math.Abs(a.y - b.y) * 2 >= sa.y + sb.y) continue;
-                    now.Add((boxes[i].id, boxes[j].id));
-                    if (!contacts.Contains((boxes[i].id, boxes[j].id))) entered.Add(Tuple.Create(boxes[i], boxes[j]));
+                    now.Add((boxes[i].instanceId, boxes[j].instanceId));
+                    if (!contacts.Contains((boxes[i].instanceId, boxes[j].instanceId))) entered.Add(Tuple.Create(boxes[i], boxes[j]));
                 }
             contacts = now;
             foreach (Tuple<BoxCollider2D, BoxCollider2D> pair in entered)

@@ -12,7 +12,7 @@ namespace UnityEngine
     {
         string ownName;
         internal bool destroyed;
-        internal readonly int id = ++Engine.lastId;
+        internal readonly int instanceId = ++Engine.lastId;
 
         // A component is named after its object.
         public string name
@@ -26,7 +26,7 @@ namespace UnityEngine
         public static bool operator ==(Object a, Object b) => Alive(a) || Alive(b) ? ReferenceEquals(a, b) : true;
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object other) => ReferenceEquals(this, other);
-        public override int GetHashCode() => id;
+        public override int GetHashCode() => instanceId;
 
         public static void Destroy(Object obj, float t = 0) => Engine.Destroy(obj, t);
         public static void DontDestroyOnLoad(Object target) => ((target as Component)?.gameObject ?? (GameObject)target).kept = true;
