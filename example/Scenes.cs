@@ -120,11 +120,10 @@ public static class Scenes
         return root;
     }
 
-    static GameObject Background()
+    static void Background()
     {
         GameObject background = Make("Background");
         Add<BackgroundParticlesSpawner>(background, "zeroOne", zeroOne, "zeroOneSpawnTransform", Make("SpawnPoint", background.transform, 0, 7).transform);
-        return background;
     }
 
     static void Menu()
