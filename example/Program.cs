@@ -85,7 +85,10 @@ public static class Program
             Image image = g.GetComponent<Image>();
             if (image != null && image.fillAmount < 1) Console.WriteLine(g.name + ": fill " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
             Vector3 p = g.transform.position;
-            if (g.tag != "Untagged") Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} ({1}) at {2:0.00}, {3:0.00}", g.name, g.tag, p.x, p.y));
+            Quaternion r = g.transform.rotation;
+            // The z angle in degrees, 0 straight up and positive to the left, as the engine counts.
+            double turn = Math.Atan2(2 * r.z * r.w, r.w * r.w - r.z * r.z) * 180 / Math.PI;
+            if (g.tag != "Untagged") Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} ({1}) at {2:0.00}, {3:0.00} turned {4}", g.name, g.tag, p.x, p.y, (int)Math.Round(turn)));
         }
     }
 }

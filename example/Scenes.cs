@@ -97,12 +97,13 @@ public static class Scenes
         Add<SpriteRenderer>(explosion);
         Engine.AddResource("hack_explosion", explosion);
 
-        for (int i = 0; i < 9; i++) Engine.AddResource("players/Player_" + i, Player());
+        for (int i = 0; i < 9; i++) Engine.AddResource("players/Player_" + i, Player("Player_" + i));
     }
 
-    static GameObject Player()
+    // Named after its resource, as the engine names a loaded prefab, so its clone shows the skin.
+    static GameObject Player(string name)
     {
-        GameObject root = Make("Player", tag: "Player");
+        GameObject root = Make(name, tag: "Player");
         Transform spinner = Make("Spinner", root.transform).transform;
         GameObject[] hooks = { Make("Hook", spinner, 0, 0.6f, "Player"), Make("SecondHook", spinner, 0, 0.6f, "Player", false) };
         GameObject wave = Make("Wave", spinner, active: false);

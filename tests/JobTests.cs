@@ -197,7 +197,7 @@ public class JobTests : Play
         Assert.Null(Find<ShopPopUp>());
         Assert.Contains("Money: $ 17000", Do("show"));
 
-        Do("key Escape", "wait 1", "click _StartGame", "wait 1");
+        Assert.Contains("Player_3(Clone) (Player)", Do("key Escape", "wait 1", "click _StartGame", "wait 1", "show"));
         Assert.Equal("itemImgs/3", Find<playerController>().GetComponent<SpriteRenderer>().sprite.name);
     }
 

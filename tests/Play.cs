@@ -1,6 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -12,10 +15,14 @@ using Object = UnityEngine.Object;
 public abstract class Play
 {
     readonly StringWriter log = new StringWriter();
+    // Firebase's sign-in writes from another thread: the console writes and the reads below hold
+    // the synchronized writer's lock.
+    readonly TextWriter output;
 
     protected Play()
     {
-        Console.SetOut(log);
+        output = TextWriter.Synchronized(log);
+        Console.SetOut(output);
         UnityEngine.Random.InitState(7);
         Program.Boot(null);
     }
@@ -23,31 +30,40 @@ public abstract class Play
     // Runs the commands and returns what they printed.
     protected string Do(params string[] commands)
     {
-        int from = log.GetStringBuilder().Length;
+        StringBuilder text = log.GetStringBuilder();
+        int from;
+        lock (output) from = text.Length;
         foreach (string command in commands) Program.Run(command);
-        return log.ToString().Substring(from);
+        lock (output) return text.ToString(from, text.Length - from);
     }
 
-    protected string Log => log.ToString();
+    protected string Log
+    {
+        get { lock (output) return log.ToString(); }
+    }
 
     protected static T Find<T>() where T : Object => Object.FindObjectOfType<T>();
     protected static MyGameManager Manager => Find<MyGameManager>();
 
     protected void StartGame() => Do("click _done", "click _StartGame", "wait 1");
 
-    // Waits for the spinner to point at the next target (turned by offset degrees), then taps.
+    static readonly Regex Tagged = new Regex(@"^(\S+) \((\w+)\) at (\S+), (\S+) turned (\S+)$", RegexOptions.Multiline);
+
+    // Reads `show`, as a player does, until the hook points at the next target (turned by offset
+    // degrees), then taps.
     protected void Fire(float offset = 0, string wait = "wait 0.3")
     {
-        playerController pc = Find<playerController>();
-        Transform next = Object.FindObjectsOfType<BoxCollider2D>().Where(b => b.enabled && b.tag == "Ball")
-            .Select(b => b.transform).First(t => t.position.y > pc.spiner.position.y + 1);
         for (int i = 0; ; i++)
         {
-            Vector3 d = next.position - pc.spiner.position;
-            float want = Mathf.Atan2(-d.x, d.y) * Mathf.Rad2Deg, now = 2 * Mathf.Atan2(pc.spiner.rotation.z, pc.spiner.rotation.w) * Mathf.Rad2Deg;
+            var seen = Tagged.Matches(Do("show")).Select(m => (name: m.Groups[1].Value, tag: m.Groups[2].Value,
+                x: float.Parse(m.Groups[3].Value, CultureInfo.InvariantCulture), y: float.Parse(m.Groups[4].Value, CultureInfo.InvariantCulture),
+                turn: int.Parse(m.Groups[5].Value))).ToList();
+            var player = seen.First(o => o.tag == "Player" && o.name.EndsWith("(Clone)"));
+            var next = seen.Where(o => o.tag == "Ball").OrderBy(o => o.y).Last();
+            float want = Mathf.Atan2(player.x - next.x, next.y - player.y) * Mathf.Rad2Deg;
             if (offset != 0) want += want > 0 ? -offset : offset;
-            if (Math.Abs(now - want) < 2.5f) break;
-            Assert.True(i < 500, "the spinner never pointed there");
+            if (Math.Abs(seen.First(o => o.name.EndsWith("Hook")).turn - want) < 2.5f) break;
+            Assert.True(i < 500, "the hook never pointed there");
             Do("wait 0.02");
         }
         Do("tap", wait);
