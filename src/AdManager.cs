@@ -222,6 +222,7 @@ public class AdManager : MonoBehaviour
             fullScreenAdID = fullScreenAdID_test;
         }
         Debug.Log("interstitial was requested!");
+        if (fullScreenAd != null) fullScreenAd.Destroy();
         fullScreenAd = new InterstitialAd(fullScreenAdID);
         AdRequest request = new AdRequest.Builder().Build();
         fullScreenAd.LoadAd(request);

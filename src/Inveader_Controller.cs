@@ -51,6 +51,7 @@ public class Inveader_Controller : MonoBehaviour
         // run out.
         if (distance <= catchDistance) {
             Destroy(gameObject);
+            enabled = false;
             Debug.Log("catched the player");
             // Notification text is built before money is zeroed so it reports the amount lost.
             FindObjectOfType<MyGameManager>().InvokeNotfication("you have lost "+(int)mgm.money+" $");

@@ -71,7 +71,9 @@ public class MyGameManager : MonoBehaviour
 
     public void InvokeNotfication(String note)
     {
-        // Cleared here because the coroutine appends characters.
+        // An earlier note still typing or waiting to clear is stopped first. Cleared here because
+        // the coroutine appends characters.
+        StopAllCoroutines();
         Notfication.text = string.Empty;
         StartCoroutine(writeNotfication(note, Notfication));
 

@@ -20,13 +20,15 @@ public class SettingsManager : MonoBehaviour
         // Without both sliders nothing runs here, so FTP stays 0 and the first-run defaults are
         // not written.
         if(Music == null || Sfx==null) return;
-        // FTP 0 means the first launch: both volumes are stored as 0.75 and FTP is set so this
-        // branch runs only once.
+        // FTP 0 means the first launch: both volumes are stored as 0.75 and put on the sliders, and
+        // FTP is set so this branch runs only once.
         if(PlayerPrefs.GetInt("FTP", 0) ==0)
         {   
                PlayerPrefs.SetInt("FTP", 1);
                PlayerPrefs.SetFloat("musicVol", 0.75f);
                PlayerPrefs.SetFloat("SfxVol", 0.75f);
+               Music.value = PlayerPrefs.GetFloat("musicVol");
+               Sfx.value = PlayerPrefs.GetFloat("SfxVol");
                if(music_source!= null)music_source.volume= PlayerPrefs.GetFloat("musicVol",1f);
          }
 

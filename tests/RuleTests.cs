@@ -175,9 +175,13 @@ public class RuleTests : Play
     {
         string file = Path.GetTempFileName();
         Program.Boot(file);
+        SettingsManager settings = Find<SettingsManager>();
+        // Sliders that start elsewhere than the first-run volume are put on it.
+        settings.Music.value = settings.Sfx.value = 0;
         Do("wait 0.1");
         Assert.Equal(1, PlayerPrefs.GetInt("FTP"));
         Assert.Equal(0.75f, PlayerPrefs.GetFloat("SfxVol"));
+        Assert.Equal(0.75f, settings.Music.value);
         Do("set Music 0.4");
         PlayerPrefs.Save();
         Program.Boot(file);

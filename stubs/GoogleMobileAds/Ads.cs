@@ -59,6 +59,12 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Debug.Log("Ads: interstitial shown");
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+            Debug.Log("Ads: interstitial destroyed");
+        }
     }
 
     public class Reward : EventArgs

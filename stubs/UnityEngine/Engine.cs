@@ -100,7 +100,7 @@ namespace UnityEngine
             Each("Update");
             foreach (Routine r in routines.ToList())
                 if (!Object.Alive(r.owner)) routines.Remove(r);
-                else if (frame >= r.frame && Now >= r.at - 1e-4) Step(r);
+                else if (routines.Contains(r) && frame >= r.frame && Now >= r.at - 1e-4) Step(r);
             foreach (Call c in calls.ToList())
             {
                 if (!Object.Alive(c.owner)) calls.Remove(c);
@@ -270,6 +270,8 @@ namespace UnityEngine
             Step(new Routine { owner = owner, body = body });
             return new Coroutine();
         }
+
+        internal static void StopRoutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
         // Runs to the next yield: null resumes next frame, WaitForSeconds after its game time.
         static void Step(Routine r)

@@ -181,6 +181,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
         public Coroutine StartCoroutine(string methodName) => Engine.Run(this, (IEnumerator)Engine.Method(GetType(), methodName).Invoke(this, null));
+        public void StopAllCoroutines() => Engine.StopRoutines(this);
         public void Invoke(string methodName, float time) => Engine.Schedule(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Schedule(this, methodName, time, repeatRate);
         public static void print(object message) => Debug.Log(message);
