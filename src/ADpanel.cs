@@ -50,12 +50,12 @@ public class ADpanel : MonoBehaviour
         admanager.ShowRewardedAd();
 
     }
-    public void _SkipTheAd(bool b =true)
+    public void _SkipTheAd(bool showDeathPanel =true)
     {
         // Banks run money; the panel destroys itself so this runs once per instance.
         PlayerPrefs.SetFloat("PlayerMoney", PlayerPrefs.GetFloat("PlayerMoney") + mgm.money);
         Destroy(gameObject);
-        if(b)
+        if(showDeathPanel)
         mgm._InstanciateDeathPanel();
     }
 }

@@ -84,17 +84,17 @@ public class GooglePlayAccountManager : MonoBehaviour
     /// </summary>
     private bool AnotherInstanceIsAlreadyRunning()
     {
-        bool b = false;
+        bool found = false;
         GooglePlayAccountManager[] objs = FindObjectsOfType<GooglePlayAccountManager>();
         foreach (var item in objs)
         {
             if (item != this)
             {
-                b = true;
+                found = true;
                 break;
             }
         }
-        return b;
+        return found;
     }
 
     public void UnlockAchivement(string achivementID)

@@ -11,10 +11,10 @@ public class LevelLoader : MonoBehaviour
    public void _LoadLevel( string levelName)
     {
         
-        StartCoroutine(loadAsycronesly(levelName));
+        StartCoroutine(loadAsynchronously(levelName));
     }
 
-    IEnumerator loadAsycronesly(string levelName)
+    IEnumerator loadAsynchronously(string levelName)
     {
         // Short delay before loading starts.
         yield return new WaitForSeconds(0.5f);

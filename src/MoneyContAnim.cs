@@ -39,13 +39,13 @@ public class MoneyContAnim : MonoBehaviour
         // The label side follows which half of the screen the pickup is on.
         if(transform.position.x >=0)
         {
-            GameObject a = Instantiate(moneyCont_Right, transform.position, Quaternion.Euler(0, 0, 45), transform);
-            text = a.GetComponentInChildren<Text>();
+            GameObject container = Instantiate(moneyCont_Right, transform.position, Quaternion.Euler(0, 0, 45), transform);
+            text = container.GetComponentInChildren<Text>();
         }
         else if (transform.position.x < 0)
         {
-            GameObject b= Instantiate(moneyCont_Left, transform.position, Quaternion.Euler(0, 0, 45), transform);
-            text = b.GetComponentInChildren<Text>();
+            GameObject container = Instantiate(moneyCont_Left, transform.position, Quaternion.Euler(0, 0, 45), transform);
+            text = container.GetComponentInChildren<Text>();
         }
         StartCoroutine(writetext());
         // Disabling the collider stops a second trigger from paying out again.

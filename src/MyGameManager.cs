@@ -78,17 +78,17 @@ public class MyGameManager : MonoBehaviour
         StartCoroutine(writeNotfication(note, Notfication));
 
     }
-    System.Collections.IEnumerator writeNotfication(string n,Text t)
+    System.Collections.IEnumerator writeNotfication(string note,Text label)
     {
-        string str = n;
+        string str = note;
         for (int i = 0; i < str.Length; i++)
         {
-            t.text += str[i];
+            label.text += str[i];
             yield return new WaitForSeconds(0.01f);
         }
         // Types at 0.01 s per character but waits at 0.02 s per character, plus 5 seconds, before
         // clearing.
         yield return new WaitForSeconds(str.Length * 0.02f + 5f);
-        t.text = string.Empty;
+        label.text = string.Empty;
     }
 }

@@ -11,8 +11,8 @@ public class PlayerSpawner : MonoBehaviour
     {
         int id = PlayerPrefs.GetInt("using",0);
         // Id matches the itemImgs sprite chosen by playerController.
-        GameObject g = Resources.Load($"players/Player_{id}") as GameObject;
+        GameObject prefab = Resources.Load($"players/Player_{id}") as GameObject;
 
-        Instantiate(g,transform.position,Quaternion.identity);
+        Instantiate(prefab,transform.position,Quaternion.identity);
     }
 }

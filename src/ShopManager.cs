@@ -51,13 +51,13 @@ public class ShopManager : MonoBehaviour
     public void DropItemsIntoTheShop()
     {   
         // The prefab named item under Resources must carry a ShopBox component.
-        GameObject temp_box =Resources.Load("item") as GameObject;
+        GameObject box_prefab =Resources.Load("item") as GameObject;
         
         // Gives ids 0 to skinCount-1, which match the sprites itemImgs/0 onward.
         for (int i = 0; i < skinCount; i++)
         {
-            ShopBox t=Instantiate(temp_box,shop_container).GetComponent<ShopBox>();
-            t.SetItem(i);
+            ShopBox box=Instantiate(box_prefab,shop_container).GetComponent<ShopBox>();
+            box.SetItem(i);
             
         }
     }

@@ -75,8 +75,8 @@ public class hook : MonoBehaviour
             other.GetComponent<TargetMovement>().move = false;
             other.GetComponent<TargetMovement>().enabled = false;
 
-            GameObject pd  = Instantiate(hackingParticle,transform.position,Quaternion.identity);
-            Destroy(pd,1f);
+            GameObject explosion = Instantiate(hackingParticle,transform.position,Quaternion.identity);
+            Destroy(explosion,1f);
 
         }
         else if(other.tag == "End")

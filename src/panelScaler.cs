@@ -4,12 +4,12 @@ public class panelScaler : MonoBehaviour
 {
     [SerializeField] private float height = 300;
     [SerializeField] private float offset = 10;
-    private RectTransform transfomr_rect;
+    private RectTransform transform_rect;
     private int oldChildCount;
     // Start is called before the first frame update
     void Start()
     {
-        transfomr_rect = GetComponent<RectTransform>();
+        transform_rect = GetComponent<RectTransform>();
     }
 
     /// <summary>
@@ -22,7 +22,7 @@ public class panelScaler : MonoBehaviour
         float f = (float)transform.childCount;
         // With 3 children: 3*300 + 2*10 + 20 = 940.
         float TargetHeight = (f * height) + ((f - 1) * offset) + 20;
-        transfomr_rect.sizeDelta = new Vector2(0, TargetHeight);
+        transform_rect.sizeDelta = new Vector2(0, TargetHeight);
         oldChildCount = transform.childCount;
 
 

@@ -27,9 +27,9 @@ public class ppCheck : MonoBehaviour
         
     }
 
-    public void ppToggle( bool b)
+    public void ppToggle( bool isOn)
     {
-        if (b)
+        if (isOn)
         {
             PlayerPrefs.SetInt("post_processing", 1);
         }
