@@ -67,7 +67,7 @@ public class MoneyContAnim : MonoBehaviour
         // label.
         yield return new WaitForSeconds(str.Length * 0.02f + 5f);
         // Destroys the label's grandparent, the instantiated container.
-        Destroy(text.transform.parent.transform.parent.gameObject);
+        Destroy(text.transform.parent.parent.gameObject);
         
     }
 }

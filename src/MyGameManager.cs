@@ -37,8 +37,7 @@ public class MyGameManager : MonoBehaviour
     public void UIUpdater()
     {
         // Money is truncated for display: 4.99 shows as 4 $.
-        int _money = (int)money;
-        MoneyText.text = _money + " $";
+        MoneyText.text = (int)money + " $";
         ScoreText.text = score + string.Empty;
     }
     public void Lose()
@@ -78,17 +77,16 @@ public class MyGameManager : MonoBehaviour
         StartCoroutine(writeNotfication(note, Notfication));
 
     }
-    System.Collections.IEnumerator writeNotfication(string note,Text label)
+    IEnumerator writeNotfication(string note,Text label)
     {
-        string str = note;
-        for (int i = 0; i < str.Length; i++)
+        for (int i = 0; i < note.Length; i++)
         {
-            label.text += str[i];
+            label.text += note[i];
             yield return new WaitForSeconds(0.01f);
         }
         // Types at 0.01 s per character but waits at 0.02 s per character, plus 5 seconds, before
         // clearing.
-        yield return new WaitForSeconds(str.Length * 0.02f + 5f);
+        yield return new WaitForSeconds(note.Length * 0.02f + 5f);
         label.text = string.Empty;
     }
 }

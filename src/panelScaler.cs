@@ -19,7 +19,7 @@ public class panelScaler : MonoBehaviour
     {
         if (transform.childCount == oldChildCount)
             return;
-        float f = (float)transform.childCount;
+        float f = transform.childCount;
         // With 3 children: 3*300 + 2*10 + 20 = 940.
         float TargetHeight = (f * height) + ((f - 1) * offset) + 20;
         transform_rect.sizeDelta = new Vector2(0, TargetHeight);
