@@ -47,8 +47,7 @@ public class GooglePlayAccountManager : MonoBehaviour
                 Debug.LogError("failed to sign into PlayGamesServices! ");
                 return;
             }
-            // The config requests no server auth code, so this may return empty; the code goes on
-            // to sign in anyway.
+            // An empty code is only logged; the code goes on to sign in anyway.
             string authCode = PlayGamesPlatform.Instance.GetServerAuthCode();
             if (string.IsNullOrEmpty(authCode))
             {

@@ -44,8 +44,7 @@ public class hook : MonoBehaviour
     private void MapGenerator(Transform t)
     {
         float X = Random.Range(-xRange, xRange);
-        // Int overload with YRange 3 makes Range(3, 3) return 3, so the next target sits exactly 3
-        // units higher.
+        // With YRange 3, Range(3, 3) returns 3, so the next target sits exactly 3 units higher.
         float Y = Random.Range(3, YRange);
         Instantiate(aim, new Vector3(X,t.position.y+Y, 0),Quaternion.Euler(0,0,45));
     }

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Swings the spinner while aiming; a tap fires the hook, which then flies straight up.
+/// Swings the spinner while aiming; a tap fires the hook, which then flies the way it points.
 /// </summary>
 public class playerController : MonoBehaviour
 {
@@ -108,7 +108,7 @@ public class playerController : MonoBehaviour
         tr1.material.color = hookColor;
         tr2.startColor = hookColor;
 
-        // Sprite path follows the saved "using" id, defaulting to 0; Player_spawner loads the same
+        // Sprite path follows the saved "using" id, defaulting to 0; PlayerSpawner loads the same
         // id.
         characeter_sprite.sprite = Resources.Load<Sprite>(string.Format("itemImgs/{0}",PlayerPrefs.GetInt("using",0)));
     }
